@@ -1,0 +1,58 @@
+using UnityEngine;
+using com.dornetro.unityLibraries.LS;
+
+public class ClearScript : SceneryBase, ISceneryBase{
+
+	public ClearScript(string layoutName) : base(layoutName) {
+	}
+
+	public static string clearTargetPackage_AnalyticsTag = "redRidingHood_Clear";
+
+	public void Initialize() {
+		ClickEvent.SetOnClickEvent(
+			Find("clear_button_top"),
+			() => {	// クリアを押したら
+			Control.changeSencery("Title");
+		},UIButtonMessage.Trigger.OnClick);
+	
+		ClickEvent.SetOnClickEvent(
+			Find("clear_button_review"),
+			() => {	// クリアを押したら
+			Application.OpenURL("market://details?id="+com.dornetro.unityLibraries.LS.Globals.androidPackage);
+		},UIButtonMessage.Trigger.OnClick);
+	
+		ClickEvent.SetOnClickEvent(
+			Find("clear_button_more"),
+			() => {	// クリアを押したら
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3DclearTargetPackage_AnalyticsTag%26utm_medium%3DclearTargetPackage_AnalyticsTag%26utm_content%3DclearTargetPackage_AnalyticsTag");
+
+		},UIButtonMessage.Trigger.OnClick);
+		
+		ClickEvent.SetOnClickEvent(
+			Find("clear_button_next"),
+			() => {	// クリアを押したら
+			Application.OpenURL("http://moe.dornetro.com/category.html?category=escape");
+		},UIButtonMessage.Trigger.OnClick);
+		
+	}
+
+	public void OnChangeScenery() {
+		Control.SetBackKeyEvent(
+			() => {	// クリアを押したら
+			Control.changeSencery("Title");
+		});
+		SetAdPosition();
+		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "clear");
+	}
+	
+	public void Loop() {
+	}
+	//---------------------------------------------
+
+	public static void SetAdPosition() {
+		AdManager adManager = AdManager.GetInstance();
+		adManager.ShowSelect(new string[]{"DornetroAd"});
+		adManager.Get("DornetroAd").Move(0,-336);
+	}
+	
+}
