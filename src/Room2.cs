@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class Room2 : MonoBehaviour {
 
@@ -277,7 +277,7 @@ public class Room2 : MonoBehaviour {
 		Sound.PlaySE("Sound/hintcoin", 1, 1f);
 		GameScript.StartEventMode(new string[]{"textonly ヒントコインを入手しました@"});
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "2");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "2");
 	}
 
 	//ヒントコインを取った時の処理
@@ -289,7 +289,7 @@ public class Room2 : MonoBehaviour {
 		Sound.PlaySE("Sound/hintcoin", 1, 1f);
 		GameScript.StartEventMode(new string[]{"textonly ヒントコインを入手しました@"});
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "3");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "3");
 	}
 
 	//ヒントコインを取った時の処理
@@ -301,7 +301,7 @@ public class Room2 : MonoBehaviour {
 		Sound.PlaySE("Sound/hintcoin", 1, 1f);
 		GameScript.StartEventMode(new string[]{"textonly ヒントコインを入手しました@"});
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "4");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "4");
 	}
 
 	//スプーンを取得したときのダイアログなど
@@ -429,7 +429,7 @@ public class Room2 : MonoBehaviour {
 				});
 			}
 			detailLayout2.SetActive(false);
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "10");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "10");
 		} else if(!(Globals.flags["storyEvent5"])){
 			GameScript.StartEventMode(new string[]{"text まだ一味たりないなぁ…@ charlotte_hajirai"});
 		} else{

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class Room5 : MonoBehaviour
 {
@@ -303,7 +303,7 @@ public class Room5 : MonoBehaviour
 			"textonly ヒントコインを入手しました@", 
 		});
         ChangeImagesByFlag();
-        dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","8");
+        webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","8");
 	}
 	public static void OnClickDetail_ScrewUse(){
         if (Globals.selectedItem == 6)
@@ -541,7 +541,7 @@ public class Room5 : MonoBehaviour
 		    "textbig もう出てこなくていいから！！@ charlotte_ikari", 
         	"gameclear",
         });
-        dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","12");
+        webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","12");
     }
 	public static int[] panel = new int[5];
 	public static void R5_PanelQuestResetPanel(){
@@ -584,7 +584,7 @@ public class Room5 : MonoBehaviour
 			});
 			Globals.count["parcentage"] += GameScript.smallParcent;
 			GameScript.ParcentageImage();
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","4");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","4");
 		} else {
 			R5_PanelQuestResetPanel ();
 		}

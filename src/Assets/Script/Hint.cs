@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class Hint  {
 	public static Dictionary<string, GameObject> GO = new Dictionary<string, GameObject>();
@@ -60,7 +60,7 @@ public class Hint  {
 		
 		if(!Globals.analytics["hint"+HintList.hintNumber])
 		{
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "hint", ""+HintList.hintNumber);
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "hint", ""+HintList.hintNumber);
 			Globals.analytics["hint"+HintList.hintNumber] = true;
 		}
 	}
@@ -70,10 +70,10 @@ public class Hint  {
 	{
 		AdManager adManager = AdManager.GetInstance ();
 		adManager.HideAll ();
-		adManager.ShowSelect (new string[]{"IMobileIconAd_bottom", "DornetroBannerAd"});
+		adManager.ShowSelect (new string[]{"IMobileIconAd_bottom", "WebclapBannerAd"});
 
 		adManager.Get("IMobileIconAd_bottom").Move(0, -362);
-		adManager.Get("DornetroBannerAd").Move(0, -504);
+		adManager.Get("WebclapBannerAd").Move(0, -504);
 
 	}
 	

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class HintPop  {
 	private static LinkBlastPointServerUtils pointUtils = LinkBlastPointServerUtils.GetInstance();
@@ -23,7 +23,7 @@ public class HintPop  {
 
 	public static void Initialize()
 	{
-		if(appUUID == string.Empty) appUUID = com.dornetro.unityLibraries.LS.Globals.UUID + "_" + com.dornetro.unityLibraries.LS.Globals.dornetroAppId ;
+		if(appUUID == string.Empty) appUUID = com.webclap.unityLibraries.LS.Globals.UUID + "_" + com.webclap.unityLibraries.LS.Globals.webclapAppId ;
 		
 		GO = GameObjectUtils.FindAllChildrenGameObject(Control.subLayouts["HintPop"]);
 		

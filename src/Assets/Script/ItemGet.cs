@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class ItemGet  {
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class Room1 : MonoBehaviour {
 	public static GameObject detailLayout1, detailLayout2, detailLayout3, detailLayout4, detailLayout5, detailLayout6, detailLayout7;
@@ -331,7 +331,7 @@ public class Room1 : MonoBehaviour {
 		Sound.PlaySE("Sound/hintcoin", 1, 1.0f);
 		GameScript.StartEventMode(new string[]{"textonly ヒントコインを入手しました@"});
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "1");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "1");
 	}
 
 	public static void OnClick_Tutorial(){
@@ -356,7 +356,7 @@ public class Room1 : MonoBehaviour {
 			GameScript.StartEventMode(new string[]{"text 穴から向こうの部屋が見えるわ！@ charlotte_odoroki"});
 			Globals.count["parcentage"] += GameScript.smallParcent;
 			GameScript.ParcentageImage ();
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "1");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "1");
 		}else{
 			GameScript.StartEventMode(new string[]{"text 壁に石がめり込んでいる\n何かこの壁、柔らかいわね@ charlotte_ikari"});
 		}
@@ -385,7 +385,7 @@ public class Room1 : MonoBehaviour {
 					"text ありがとう！とりあえず他の部屋行くね♪@ sakura_warai"});
 				Globals.count["parcentage"] += GameScript.middleParcent;
 				GameScript.ParcentageImage ();
-				dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "3");
+				webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "3");
 			}else if(!Globals.flags["item4Use"]){
 				GameScript.StartEventMode(new string[]{"text どーしよう？まだ赤頭巾と狼が会うわけにはいかない…@ charlotte_komari",
 					"text 何とか会わずにフォローしなきゃ！@ charlotte_ikari"});
@@ -534,7 +534,7 @@ public class Room1 : MonoBehaviour {
 			GameScript.StartEventMode(new string[]{"text 正解です♪@ charlotte_warai"});
 			Globals.count["parcentage"] += GameScript.smallParcent;
 			GameScript.ParcentageImage ();
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "2");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "2");
 		}else{
 			R1_PanelQuestResetPanel();
 		}

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 
 public class Room4 : MonoBehaviour
@@ -405,7 +405,7 @@ public class Room4 : MonoBehaviour
 			}
 		);
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","5");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","5");
 	}
 
 
@@ -423,7 +423,7 @@ public class Room4 : MonoBehaviour
 			}
 		);
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","6");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","6");
 	}
 
 
@@ -441,7 +441,7 @@ public class Room4 : MonoBehaviour
 			}
 		);
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","7");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","coin","7");
 	}
 
 
@@ -566,7 +566,7 @@ public class Room4 : MonoBehaviour
 			Globals.count["parcentage"] = Globals.count["parcentage"] + GameScript.smallParcent;
 			GameScript.ParcentageImage();
 			
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","5");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent("director","clear","5");
 		}
 		else
 		{

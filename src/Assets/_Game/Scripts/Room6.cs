@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class Room6 : MonoBehaviour {
 	public static GameObject detailLayout1;
@@ -411,7 +411,7 @@ public class Room6 : MonoBehaviour {
 		Sound.PlaySE("Sound/hintcoin");
 		GameScript.StartEventMode("textonly ヒントコインを入手しました@");
 		ChangeImagesByFlag();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "6");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "6");
 	}
 
 	public static void OnClick_MoveRoom1 () {
@@ -463,7 +463,7 @@ public class Room6 : MonoBehaviour {
 		GameScript.StartEventMode("text 食材ゲット♪@ charlotte_warai", "changeimagesbyflag()");
 		Globals.count["parcentage"] += GameScript.smallParcent;
 		GameScript.ParcentageImage();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "9");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "9");
 	}
 
 	public static void OnClickDetail_BricksTap () {
@@ -523,7 +523,7 @@ public class Room6 : MonoBehaviour {
 		GameScript.StartEventMode("text ハンマーの完成！これで武器もそろったわ！@ charlotte_ikari", "changeimagesbyflag()");
 		Globals.count["parcentage"] += GameScript.smallParcent;
 		GameScript.ParcentageImage();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "11");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "11");
 	}
 
 	public static void OnClickDetail_CatEyeTap () {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class adInit
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class GameScript : SceneryBase, ISceneryBase
 {
@@ -604,7 +604,7 @@ public class GameScript : SceneryBase, ISceneryBase
 				Control.changeScenery(Lines[1]);
 				break;
 			case "gameclear":
-				Control.changeSencery("Clear");
+				Control.changeScenery("Clear");
 				break;
 			default:
 				break;
@@ -640,13 +640,13 @@ public class GameScript : SceneryBase, ISceneryBase
 	{
 		AdManager adManager = AdManager.GetInstance();
 		adManager.HideAll();
-        adManager.ShowSelect(new string[]{"IMobileIconAd_bottom", "IMobileIconAd_top", "DornetroBannerAd"});
+        adManager.ShowSelect(new string[]{"IMobileIconAd_bottom", "IMobileIconAd_top", "WebclapBannerAd"});
 		adManager.Get("IMobileIconAd_bottom").Move(0, -362);
-		adManager.Get("DornetroBannerAd").Move(0, -504);
+		adManager.Get("WebclapBannerAd").Move(0, -504);
 	}
 
 	public static void IMobileFullScreenAd()
 	{
-		dornetroUnityPlugin2.showIMobileFullScreenAd(fullScreenAdPublisherId, fullScreenAdSpotId);
+		webclapUnityPlugin2.showIMobileFullScreenAd(fullScreenAdPublisherId, fullScreenAdSpotId);
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class TitleScript : SceneryBase, ISceneryBase
 {
@@ -83,8 +83,8 @@ public class TitleScript : SceneryBase, ISceneryBase
 	public static void SetAdPosition()
 	{
 		AdManager adManager = AdManager.GetInstance();
-		adManager.ShowSelect(new string[]{"DornetroAd", "IMobileBannerAd"});
-		adManager.Get("DornetroAd").Move(0, -362);
+		adManager.ShowSelect(new string[]{"WebclapAd", "IMobileBannerAd"});
+		adManager.Get("WebclapAd").Move(0, -362);
 		adManager.Get("IMobileBannerAd").Move(0, -510);
 	}
 	

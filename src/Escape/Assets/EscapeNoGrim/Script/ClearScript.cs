@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class ClearScript : SceneryBase, ISceneryBase{
 
@@ -12,13 +12,13 @@ public class ClearScript : SceneryBase, ISceneryBase{
 		ClickEvent.SetOnClickEvent(
 			Find("clear_button_top"),
 			() => {	// クリアを押したら
-			Control.changeSencery("Title");
+			Control.changeScenery("Title");
 		},UIButtonMessage.Trigger.OnClick);
 	
 		ClickEvent.SetOnClickEvent(
 			Find("clear_button_review"),
 			() => {	// クリアを押したら
-			Application.OpenURL("market://details?id="+com.dornetro.unityLibraries.LS.Globals.androidPackage);
+			Application.OpenURL("market://details?id="+com.webclap.unityLibraries.LS.Globals.androidPackage);
 		},UIButtonMessage.Trigger.OnClick);
 	
 		ClickEvent.SetOnClickEvent(
@@ -39,10 +39,10 @@ public class ClearScript : SceneryBase, ISceneryBase{
 	public void OnChangeScenery() {
 		Control.SetBackKeyEvent(
 			() => {	// クリアを押したら
-			Control.changeSencery("Title");
+			Control.changeScenery("Title");
 		});
 		SetAdPosition();
-		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "clear");
+		webclapUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "clear");
 	}
 	
 	public void Loop() {
@@ -51,8 +51,8 @@ public class ClearScript : SceneryBase, ISceneryBase{
 
 	public static void SetAdPosition() {
 		AdManager adManager = AdManager.GetInstance();
-		adManager.ShowSelect(new string[]{"DornetroAd"});
-		adManager.Get("DornetroAd").Move(0,-336);
+		adManager.ShowSelect(new string[]{"WebclapAd"});
+		adManager.Get("WebclapAd").Move(0,-336);
 	}
 	
 }

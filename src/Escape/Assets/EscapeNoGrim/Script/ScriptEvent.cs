@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using dornetro.moe.Sakura;
-using dornetro.UtilTools;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 public class ScriptEvent {
 	//メッセージウィンドウ表示

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.LS;
+using static com.webclap.unityLibraries.LS;
 
 /// <summary>
 /// 部屋３
@@ -545,7 +545,7 @@ public class Room3 : MonoBehaviour {
 					"text ふぅ、これで扉を開けても大丈夫ね\n上手くやってくれるかしら？@ charlotte_niga",
 
 				});
-				dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "6");
+				webclapUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "6");
 			} else {
 				GameScript.StartEventMode (new string[] { // 耳２の場面
 					"text サクラちゃん、耳忘れてるよ！@ charlotte_ikari",
@@ -564,7 +564,7 @@ public class Room3 : MonoBehaviour {
 				GameScript.StartEventMode (new string[] { // 耳１の場面
 					"text ふぅ、これで扉を開けても大丈夫ね\n上手くやってくれるかしら？@ charlotte_niga",
 				});
-				dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "6");
+				webclapUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "6");
 			} else {
 				GameScript.StartEventMode (new string[] { // 耳２の場面
 					"text サクラちゃん、耳忘れてるよ！@ charlotte_ikari",
@@ -614,7 +614,7 @@ public class Room3 : MonoBehaviour {
 					"textbig 一旦逃げよう！！@ charlotte_ikari",
 					"itemlost 3",
 					"flag storyEvent3 true",
-					"flag movebuttonOn false",
+					"flag moveButtonOn false",
 					"changeimagesbyflag()",
 					"changetexture()",
 					"setactiveroomlayout()",
@@ -734,7 +734,7 @@ public class Room3 : MonoBehaviour {
 			});
 			Globals.count["parcentage"] = Globals.count["parcentage"] + GameScript.smallParcent;
 			GameScript.ParcentageImage ();
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "7");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "7");
 		}
 	}
 
@@ -908,7 +908,7 @@ public class Room3 : MonoBehaviour {
 			});
 			Globals.count["parcentage"] = Globals.count["parcentage"] + GameScript.smallParcent;
 			GameScript.ParcentageImage ();
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "8");
+			webclapUnityPlugin2.sendGoogleAnalyticsEvent ("director", "clear", "8");
 		} else {
 			R3_ButtonPanelResetPanel ();
 		}
