@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -36,9 +37,28 @@ namespace Escape.Tests {
 			}
 		}
 
-		// What the last "look" of a run printed.
+		// The title's Start, then taps through the opening story's eleven lines.
+		public static readonly string Opening = "tap title_button_start\n" + Taps(11);
+
+		public static string Taps(int count) {
+			return new StringBuilder().Insert(0, "tap EventModeTapArea\n", count).ToString();
+		}
+
+		// What each "look" of a run printed, in order.
+		public static string[] Looks(string output) {
+			List<string> looks = new List<string>();
+			foreach (string part in output.Split("\n> look\n")[1..]) looks.Add(part.Split("\n> ")[0]);
+			return looks.ToArray();
+		}
+
 		public static string LastLook(string output) {
-			return output.Substring(output.LastIndexOf("> look"));
+			string[] looks = Looks(output);
+			return looks[looks.Length - 1];
+		}
+
+		// A saved game written as the player keeps it, for a state that play does not reach.
+		public void Save(string prefs) {
+			File.WriteAllText(Path.Combine(folder, "PlayerPrefs.txt"), prefs);
 		}
 
 		public void Dispose() {
