@@ -146,6 +146,7 @@ namespace Escape.Tests {
 				Assert.Contains("tapEffect (alpha 0.", looks[1]);
 				Assert.Contains("[Layout_Title]", looks[2]);
 				Assert.DoesNotContain("[Layout_Game]", looks[2]);
+				Assert.DoesNotContain("[Layout_Room1", looks[2]);
 			}
 		}
 	}
