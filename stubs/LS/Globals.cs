@@ -28,12 +28,13 @@ namespace com.webclap.unityLibraries {
 				webclapAppId = android;
 			}
 
-			// Named integer values, all kept under one PlayerPrefs key, saved at every write.
-			class Saved {
+			// Named integer values, all kept under one PlayerPrefs key, saved at every write; one instance a key.
+			public abstract class Saved {
+				static readonly Dictionary<string, Saved> instances = new Dictionary<string, Saved>();
 				readonly string prefsKey;
 				readonly Dictionary<string, int> values = new Dictionary<string, int>();
 
-				public Saved(string prefsKey) {
+				protected Saved(string prefsKey) {
 					this.prefsKey = prefsKey;
 					foreach (string pair in PlayerPrefs.GetString(prefsKey).Split(';', StringSplitOptions.RemoveEmptyEntries)) {
 						string[] parts = pair.Split('=');
@@ -41,17 +42,22 @@ namespace com.webclap.unityLibraries {
 					}
 				}
 
-				public int Get(string key) {
+				protected static T Instance<T>(string prefsKey, Func<string, T> create) where T : Saved {
+					if (!instances.ContainsKey(prefsKey)) instances[prefsKey] = create(prefsKey);
+					return (T)instances[prefsKey];
+				}
+
+				protected int Get(string key) {
 					int value;
 					return values.TryGetValue(key, out value) ? value : 0;
 				}
 
-				public void Set(string key, int value) {
+				protected void Set(string key, int value) {
 					values[key] = value;
 					Save();
 				}
 
-				public void Clear() {
+				public void deleteAll() {
 					values.Clear();
 					Save();
 				}
@@ -64,54 +70,34 @@ namespace com.webclap.unityLibraries {
 				}
 			}
 
-			public class SavableBool {
-				static readonly Dictionary<string, SavableBool> instances = new Dictionary<string, SavableBool>();
-				readonly Saved saved;
-
-				SavableBool(string name) {
-					saved = new Saved("SavableBool_" + name);
-				}
+			public class SavableBool : Saved {
+				SavableBool(string prefsKey) : base(prefsKey) { }
 
 				public static SavableBool GetInstance(string name) {
-					if (!instances.ContainsKey(name)) instances[name] = new SavableBool(name);
-					return instances[name];
+					return Instance("SavableBool_" + name, key => new SavableBool(key));
 				}
 
 				public bool this[string key] {
-					get { return saved.Get(key) != 0; }
-					set { saved.Set(key, value ? 1 : 0); }
-				}
-
-				public void deleteAll() {
-					saved.Clear();
+					get { return Get(key) != 0; }
+					set { Set(key, value ? 1 : 0); }
 				}
 			}
 
-			public class SavableInt {
-				static readonly Dictionary<string, SavableInt> instances = new Dictionary<string, SavableInt>();
-				readonly Saved saved;
-
-				SavableInt(string name) {
-					saved = new Saved("SavableInt_" + name);
-				}
+			public class SavableInt : Saved {
+				SavableInt(string prefsKey) : base(prefsKey) { }
 
 				public static SavableInt GetInstance(string name) {
-					if (!instances.ContainsKey(name)) instances[name] = new SavableInt(name);
-					return instances[name];
+					return Instance("SavableInt_" + name, key => new SavableInt(key));
 				}
 
 				public int this[string key] {
-					get { return saved.Get(key); }
-					set { saved.Set(key, value); }
+					get { return Get(key); }
+					set { Set(key, value); }
 				}
 
 				public int this[int key] {
 					get { return this[key.ToString()]; }
 					set { this[key.ToString()] = value; }
-				}
-
-				public void deleteAll() {
-					saved.Clear();
 				}
 			}
 		}
