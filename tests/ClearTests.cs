@@ -32,7 +32,7 @@ namespace Escape.Tests {
 			using (Player player = new Player()) {
 				string output = player.Play(ToTheEnd + "tap clear_button_review\ntap clear_button_more\ntap clear_button_next");
 				Assert.Contains("url: market://details?id=com.MIVATRA.escapeFromRedRidingHood", output);
-				Assert.Contains("url: https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm", output);
+				Assert.Contains("url: https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3DredRidingHood_Clear%26utm_medium%3DredRidingHood_Clear%26utm_content%3DredRidingHood_Clear\n", output);
 				Assert.Contains("url: http://moe.dornetro.com/category.html?category=escape", output);
 			}
 		}
