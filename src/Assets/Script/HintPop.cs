@@ -199,7 +199,7 @@ public class HintPop  {
 		switch(result){
 		case LinkBlastPointServerUtils.PointUpResult.SUCCESS:
 
-			LoadFromServer(successAction, failedAction);
+			LoadFromServer(successAction, successAction);
 			
 			break;
 
@@ -220,7 +220,7 @@ public class HintPop  {
 		bool result = pointUtils.ServerPointUse(appUUID, usePoint, new string[]{ tag, timestamp});
 		
 		if(result){
-			LoadFromServer(successAction, failedAction);
+			LoadFromServer(successAction, successAction);
 		}else{
 			failedAction();
 		}
