@@ -27,9 +27,9 @@ public class FaceAnimation
 	}
 
 	public static void change_face(string changeExpression){
-		string[] temporaryString=changeExpression.Split(new char[]{'_'});
-		character=temporaryString[0];
-		expression=temporaryString[1];
+		string[] faceData=changeExpression.Split(new char[]{'_'});
+		character=faceData[0];
+		expression=faceData[1];
 		if(character=="charlotte"){
 			ImageUtils.ChangeSprite( GameScript.GO["BigCharacter"].transform.Find("ear"),"dummy");
 			ImageUtils.ChangeSprite( GameScript.GO["BigCharacter"].transform.Find("body"),character +"_body");

@@ -128,7 +128,7 @@ public class HintList
 	public static void SetAdPosition(){
 		AdManager adManager=AdManager.GetInstance();
 		adManager.HideAll();
-		adManager.ShowSelect(new string[]{"WebclapBannerAd",});;
+		adManager.ShowSelect(new string[]{"WebclapBannerAd",});
 		adManager.Get("WebclapBannerAd").Move(0, -504);
 		
 	}

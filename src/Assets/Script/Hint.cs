@@ -17,7 +17,7 @@ public class Hint  {
 		ClickEvent.SetOnClickEvent(GO["hint_back_list"], HintList.DisplayHintList, UIButtonMessage.Trigger.OnClick);
 		
 		ClickEvent.SetOnClickEvent(GO["hint_more_hint_before"], () => {
-			if(HintPop.coinCount <= 2){
+			if(HintPop.coinCount < HintPop.coinUseHintMore){
 				HintPop.DisplayCoinGet_HintMore();
 			}else{
 				HintPop.DisplayCoinUse_HintMore();

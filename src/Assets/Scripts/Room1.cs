@@ -98,7 +98,6 @@ public class Room1 : MonoBehaviour {
 		for(int i1=1; i1<=2; i1++){
 			ClickEvent.SetOnClickEvent (GO_detail4["room1detail4_vase"+i1], () => {
 				Globals.flags["parcentageImageOff"] = true;
-				Globals.flags["parcentageImageOff"] = true;
 				GameScript.ParcentageImageOff();
 				GameScript.SetDetailModeArrow();
 				detailLayout4.SetActive(false);

@@ -542,42 +542,42 @@ public class GameScript : SceneryBase, ISceneryBase
 	}
 
 	// ------------------------ イベント系 -------------------
-	public static void ProcessEvent(string eventLine)
+	public static void ProcessEvent(string eventScript)
 	{
-		string[] Lines = eventLine.Split(' ');
-		Lines[0] = Lines[0].ToLower();
+		string[] words = eventScript.Split(' ');
+		words[0] = words[0].ToLower();
 
-		switch (Lines[0])
+		switch (words[0])
 		{
 			case "text":
-				ScriptEvent.text(Lines);
+				ScriptEvent.text(words);
 				break;
 			case "textbig":
-				ScriptEvent.textbig(Lines);
+				ScriptEvent.textbig(words);
 				break;
 			case "textonly":
-				ScriptEvent.textonly(Lines);
+				ScriptEvent.textonly(words);
 				break;
 			case "textareaout":
-				ScriptEvent.textareaout(Lines);
+				ScriptEvent.textareaout(words);
 				break;
 			case "itemget":
-				GetItem(int.Parse(Lines[1]));
+				GetItem(int.Parse(words[1]));
 				break;
 			case "itemlost":
-				LostItem(int.Parse(Lines[1]));
+				LostItem(int.Parse(words[1]));
 				break;
 			case "flag":
-				ScriptEvent.flag(Lines);
+				ScriptEvent.flag(words);
 				break;
 			case "voice":
-				ScriptEvent.voice(Lines);
+				ScriptEvent.voice(words);
 				break;
 			case "se":
-				ScriptEvent.se(Lines);
+				ScriptEvent.se(words);
 				break;
 			case "bgm":
-				ScriptEvent.bgm(Lines);
+				ScriptEvent.bgm(words);
 				break;
 			case "stopbgm()":
 				Sound.StopBGM();
@@ -595,13 +595,13 @@ public class GameScript : SceneryBase, ISceneryBase
 				ChangeTexture();
 				break;
 			case "itemgetwindow":
-				ScriptEvent.itemgetwindow(Lines);
+				ScriptEvent.itemgetwindow(words);
 				break;
 			case "changeimagesbyflag()":
 				ScriptEvent.CallChangeImagesByFlag();
 				break;
 			case "changescenery()":
-				Control.changeScenery(Lines[1]);
+				Control.changeScenery(words[1]);
 				break;
 			case "gameclear":
 				Control.changeScenery("Clear");
@@ -611,29 +611,29 @@ public class GameScript : SceneryBase, ISceneryBase
 		}
 	}
 
-	public static void ObjectMoveOut(UISprite US)
+	public static void ObjectMoveOut(UISprite sprite)
 	{
-		ObjectMoveOut(US.transform);
+		ObjectMoveOut(sprite.transform);
 	}
-	public static void ObjectMoveOut(GameObject GO)
+	public static void ObjectMoveOut(GameObject gameObject)
 	{
-		ObjectMoveOut(GO.transform);
+		ObjectMoveOut(gameObject.transform);
 	}
-	public static void ObjectMoveOut(Transform TF)
+	public static void ObjectMoveOut(Transform transform)
 	{
-		TF.localPosition = new Vector3(1500f, 0f, 0f);
+		transform.localPosition = new Vector3(1500f, 0f, 0f);
 	}
-	public static void ObjectMoveIn(UISprite US)
+	public static void ObjectMoveIn(UISprite sprite)
 	{
-		ObjectMoveIn(US.transform);
+		ObjectMoveIn(sprite.transform);
 	}
-	public static void ObjectMoveIn(GameObject GO)
+	public static void ObjectMoveIn(GameObject gameObject)
 	{
-		ObjectMoveIn(GO.transform);
+		ObjectMoveIn(gameObject.transform);
 	}
-	public static void ObjectMoveIn(Transform TF)
+	public static void ObjectMoveIn(Transform transform)
 	{
-		TF.localPosition = new Vector3(0f, 0f, 0f);
+		transform.localPosition = new Vector3(0f, 0f, 0f);
 	}
 
 	public static void SetAdPosition()

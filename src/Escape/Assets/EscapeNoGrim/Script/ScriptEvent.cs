@@ -11,18 +11,18 @@ public class ScriptEvent {
 		GameScript.textAreaOnly.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
 
-		string tmpString = " ";
+		string message = " ";
 		if(words.Length >= 2) {
-			tmpString = words[1];
+			message = words[1];
 		}
 
 		// 文末が改行記号「@」だった場合そこで処理を中断する
-		if(tmpString.Substring(tmpString.Length -1,1) == "@") {
+		if(message.Substring(message.Length -1,1) == "@") {
 			GameScript.eventPause = true;
-			tmpString = tmpString.Substring(0,tmpString.Length -1);
+			message = message.Substring(0,message.Length -1);
 		}
 
-		GameScript.textArea.text = tmpString;
+		GameScript.textArea.text = message;
 
 		if(words.Length >= 3) {
 			string[] faceData = words[2].Split('_');
@@ -50,18 +50,18 @@ public class ScriptEvent {
 		GameScript.textAreaOnly.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
 		
-		string tmpString = " ";
+		string message = " ";
 		if(words.Length >= 2) {
-			tmpString = words[1];
+			message = words[1];
 		}
 
 		// 文末が改行記号「@」だった場合そこで処理を中断する
-		if(tmpString.Substring(tmpString.Length -1,1) == "@") {
+		if(message.Substring(message.Length -1,1) == "@") {
 			GameScript.eventPause = true;
-			tmpString = tmpString.Substring(0,tmpString.Length -1);
+			message = message.Substring(0,message.Length -1);
 		}
-		GameScript.textAreaBig1.text = tmpString;
-		GameScript.textAreaBig2.text = tmpString;
+		GameScript.textAreaBig1.text = message;
+		GameScript.textAreaBig2.text = message;
 		if(words.Length >= 3) {
 			FaceAnimation.change_face(words[2]);
 			GameScript.ObjectMoveIn(GameScript.GO["BigCharacter"]);
@@ -79,20 +79,20 @@ public class ScriptEvent {
 		GameScript.textAreaBig1.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["BigCharacter"]);
 	
-		string tmpString = " ";
+		string message = " ";
 		if(words.Length >= 2) {
-			tmpString = words[1];
+			message = words[1];
 			GameScript.ObjectMoveIn(GameScript.GO["NoCharacter"]);
 		}else{
 			GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
 		}
 
 		// 文末が改行記号「@」だった場合そこで処理を中断する
-		if(tmpString.Substring(tmpString.Length -1,1) == "@") {
+		if(message.Substring(message.Length -1,1) == "@") {
 			GameScript.eventPause = true;
-			tmpString = tmpString.Substring(0,tmpString.Length -1);
+			message = message.Substring(0,message.Length -1);
 		}
-		GameScript.textAreaOnly.text = tmpString;
+		GameScript.textAreaOnly.text = message;
 	}
 	//メッセージウィンドウを格納
 	public static void textareaout(string[] words) {
@@ -105,17 +105,17 @@ public class ScriptEvent {
 		GameScript.textAreaOnly.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
 		
-		string tmpString = " ";
+		string message = " ";
 		if(words.Length >= 2) {
-			tmpString = words[1];
+			message = words[1];
 		}
 		
 		// 文末が改行記号「@」だった場合そこで処理を中断する
-		if(tmpString.Substring(tmpString.Length -1,1) == "@") {
+		if(message.Substring(message.Length -1,1) == "@") {
 			GameScript.eventPause = true;
-			tmpString = tmpString.Substring(0,tmpString.Length -1);
+			message = message.Substring(0,message.Length -1);
 		}
-		GameScript.textAreaOnly.text = tmpString;
+		GameScript.textAreaOnly.text = message;
 	}
 	//フラグ処理
 	public static void flag(string[] words) {

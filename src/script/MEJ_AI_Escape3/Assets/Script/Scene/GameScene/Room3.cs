@@ -30,7 +30,7 @@ public class Room3 : MonoBehaviour {
 	public static int[] button = { 0, 1, 1, 1, 1 };
 
 	public static int count_button;
-	public static int[] count = new int[5];
+	public static int[] order = new int[5];
 
 	/// <summary>
 	/// 初期化
@@ -851,7 +851,7 @@ public class Room3 : MonoBehaviour {
 		if (!Globals.flags ["R3_ButtonPanelQuestClear"]) {
 			count_button = 0;
 			for (var i = 1; i <= 4; i++) {
-				count[i] = 0;
+				order[i] = 0;
 				Globals.flags ["buttonNum" + i] = false;
 			}
 			button [1] = 1;
@@ -875,7 +875,7 @@ public class Room3 : MonoBehaviour {
 		if (!Globals.flags ["R3_ButtonPanelQuestClear"] && Globals.flags ["leverDown"]) {
 			if (!Globals.flags ["buttonNum" + buttonNumber]) {
 				count_button++;
-				count [count_button] = buttonNumber;
+				order [count_button] = buttonNumber;
 				Globals.flags ["buttonNum" + buttonNumber] = true;
 			}
 			button [buttonNumber] ++;
@@ -899,7 +899,7 @@ public class Room3 : MonoBehaviour {
 	/// ボタンパネルのクリア判定
 	/// </summary>
 	public static void R3_ButtonPanelClearJudge () {
-		if (count [1] == 3 && count [2] == 2 && count [3] == 1 && count [4] == 4 && button [1] == 2 && button [2] == 4 && button [3] == 5 && button [4] == 3) {
+		if (order [1] == 3 && order [2] == 2 && order [3] == 1 && order [4] == 4 && button [1] == 2 && button [2] == 4 && button [3] == 5 && button [4] == 3) {
 			Globals.flags ["R3_ButtonPanelQuestClear"] = true;
 			ChangeImagesByFlag ();
 			Sound.PlaySE ("Sound/key_open", 1, 1.0f);
