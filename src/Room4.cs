@@ -583,7 +583,7 @@ public class Room4 : MonoBehaviour
 	{
 		if(Globals.flags["R4_ButtonQuestClear"] == false)
 		{
-			for(int i=1; i<=5; i++)
+			for(int i=1; i<=7; i++)
 			{
 				count_button = 0;
 				order[i] = 0;

@@ -97,7 +97,8 @@ namespace Escape.Tests {
 		[InlineData("@game1\n@game2", "tap room5_quest_box1\ntap ItemArea3\ntap room5detail3_screw_hole\ntap EventModeTapArea\ntap room5detail3_screw1\ntap EventModeTapArea", "tap number1", "number1 = room5detail3_number0",
 			"tap number1\ntap number1\ntap number1\ntap number1\ntap number1\ntap number1\ntap number2\ntap number2\ntap number2\ntap number2\ntap number2\ntap number2\ntap number2\ntap number2\ntap number3\ntap number4\ntap number4\ntap number4\ntap number4\ntap room5detail3_button_ok",
 			"さて、何が入ってるのかしら？", "answer_after", "number2 = number_1\n  parcentage/number3 = number_6")]
-		[InlineData("@game1\n@game2\n@game3", "tap room4_quest_box1\ntap ItemArea4\ntap room4detail4_button_hole\ntap EventModeTapArea", "tap button1", "\"あれっ？間違ってたみたい\"",
+		[InlineData("@game1\n@game2\n@game3", "tap room4_quest_box1\ntap ItemArea4\ntap room4detail4_button_hole\ntap EventModeTapArea",
+			"tap button1\ntap button1\ntap button1\ntap button1\ntap button1\ntap button5\ntap button4\ntap room4detail4_button_ok\ntap EventModeTapArea\ntap button1\ntap button1\ntap button2\ntap button2\ntap button3", "\"あれっ？間違ってたみたい\"",
 			"tap EventModeTapArea\ntap button1\ntap button1\ntap button2\ntap button2\ntap button3\ntap button5\ntap button4\ntap room4detail4_button_ok",
 			"こんな所でグズグズしてられないわ", "answer_after", "number2 = number_2\n  parcentage/number3 = number_3")]
 		[InlineData("@game1\n@game2\n@game3\n@game4", "tap room3_book\ntap room3detail2_quest_box1\ntap ItemArea1\ntap room3detail3_lever1\ntap EventModeTapArea\ntap room3detail3_lever1\ntap EventModeTapArea", "tap button1", "button1 = room3detail3_button11",

@@ -7,6 +7,8 @@ public class ScriptEvent {
 	public static void text(string[] words) {
 	    GameScript.textAreaBig1.text = string.Empty;
 	    GameScript.ObjectMoveOut(GameScript.GO["BigCharacter"]);
+	    GameScript.textAreaBig2.text = string.Empty;
+	    GameScript.ObjectMoveOut(GameScript.GO["BigOther"]);
 	    
 		GameScript.textAreaOnly.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
@@ -78,6 +80,8 @@ public class ScriptEvent {
 
 		GameScript.textAreaBig1.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["BigCharacter"]);
+		GameScript.textAreaBig2.text = string.Empty;
+		GameScript.ObjectMoveOut(GameScript.GO["BigOther"]);
 	
 		string message = " ";
 		if(words.Length >= 2) {
@@ -101,6 +105,8 @@ public class ScriptEvent {
 		
 		GameScript.textAreaBig1.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["BigCharacter"]);
+		GameScript.textAreaBig2.text = string.Empty;
+		GameScript.ObjectMoveOut(GameScript.GO["BigOther"]);
 		
 		GameScript.textAreaOnly.text = string.Empty;
 		GameScript.ObjectMoveOut(GameScript.GO["NoCharacter"]);
